@@ -12,6 +12,8 @@ public class LevelsMenuScript : MonoBehaviour
     {
         // loadingbool true means the menu is shown without the loading cover.
         loadingbool = true;
+        // A level's dialogs leave the time scale at 0, and the level's start waits in scaled time.
+        Time.timeScale = 1f;
         backgroundScreen1 = (Texture2D)Resources.Load("LevelsMenu/LevelScreen");
         NextStyle.normal.background = (Texture2D)Resources.Load("LevelsMenu/back arrow");
         NextStyle.hover.background = (Texture2D)Resources.Load("LevelsMenu/back arrow");
@@ -148,16 +150,15 @@ public class LevelsMenuScript : MonoBehaviour
         {
             if (btnEnable)
             {
+                // A click on an unlocked level starts the delayed load, asks every receiver under the
+                // alladsCallings object to show an ad, and clears loadingbool so OnGUI covers the
+                // screen with loadingtex from then on; a click on a locked level does nothing.
+                StartCoroutine_Auto(this.startLevel(level));
+                // DontRequireReceiver keeps the broadcast from logging an error when no child handles
+                // Menuadcall; the object itself must exist or Find returns null here.
+                GameObject.Find("alladsCallings").gameObject.BroadcastMessage("Menuadcall", SendMessageOptions.DontRequireReceiver);
+                loadingbool = false;
             }
-
-            // The click starts the delayed load, asks every receiver under the alladsCallings
-            // object to show an ad, and clears loadingbool so OnGUI covers the screen with
-            // loadingtex from then on.
-            StartCoroutine_Auto(this.startLevel(level));
-            // DontRequireReceiver keeps the broadcast from logging an error when no child handles
-            // Menuadcall; the object itself must exist or Find returns null here.
-            GameObject.Find("alladsCallings").gameObject.BroadcastMessage("Menuadcall", SendMessageOptions.DontRequireReceiver);
-            loadingbool = false;
         }
 
         if (btnEnable)

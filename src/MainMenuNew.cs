@@ -47,6 +47,8 @@ public class MainMenuNew : MonoBehaviour
 	/// </summary>
 	public virtual void  Start (){
 		removeadsSet=false;
+		// A level's dialogs leave the time scale at 0, and the loading cover waits in scaled time.
+		Time.timeScale = 1f;
 		backgroundScreen1 = (Texture2D)Resources.Load("MainMenu/bg");
 		exitbg = (Texture2D)Resources.Load("MainMenu/Exitbg");
 		logo = (Texture2D)Resources.Load("MainMenu/Title");

@@ -386,14 +386,9 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// Maximum steer angle is 20 degrees at steervalue ±1.
 		FrontLeftWheel.steerAngle = 20 * steervalue;
 		FrontRightWheel.steerAngle = 20 * steervalue;
-		// These assignments come after the space-key brake, so brakevaue decides the final brake
-		// torque each frame.
-		if (brakevaue <= 0)
-		{
-			FrontLeftWheel.brakeTorque = (float)0;
-			FrontRightWheel.brakeTorque = (float)0;
-		}
-		else
+		// These assignments come after the space-key brake: the touch brake replaces it while
+		// brakevaue is above 0 and leaves it otherwise.
+		if (brakevaue > 0)
 		{
 			FrontLeftWheel.brakeTorque = brakevaue;
 			FrontRightWheel.brakeTorque = brakevaue;

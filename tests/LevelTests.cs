@@ -49,6 +49,16 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void SpaceKeyBrakes()
+	{
+		Start(1, "key space");
+		Assert.Equal(20, Car.FrontLeftWheel.brakeTorque);
+		Assert.Equal(20, Car.FrontRightWheel.brakeTorque);
+		Do("wait 0.1");
+		Assert.Equal(0, Car.FrontLeftWheel.brakeTorque);
+	}
+
+	[Fact]
 	public void GearFollowsWheelRpmAndPitchFollowsEngineRpm()
 	{
 		Start(1, "rpm 1000", "wait 0.1");
@@ -140,5 +150,14 @@ public class LevelTests : Play
 		Assert.Equal(1, Count("alladsCallings BroadcastMessage winadscall"));
 		Do("click 400 180", "wait 1");
 		Assert.Equal(11, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void MenusLeftThroughADialogRunAgain()
+	{
+		Start(1, "click 730 40", "click 400 360", "wait 4");
+		Assert.Contains("loadingbg SetActive False", Said());
+		Start(3, "target", "target", "target", "click 400 180", "wait 1", "click 200 110", "wait 4.5");
+		Assert.Equal(1, Application.loadedLevel);
 	}
 }

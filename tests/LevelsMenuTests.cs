@@ -53,6 +53,17 @@ public class LevelsMenuTests : Play
 	}
 
 	[Fact]
+	public void LockedLevelStartsNothing()
+	{
+		Start(11);
+		Said();
+		Do("click 500 110", "wait 4.5");
+		Assert.Empty(Said());
+		Assert.False(Drew("loadingtex"));
+		Assert.Equal(11, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void BackOpensTheMainMenu()
 	{
 		Start(11, "click 100 30", "wait 1");
