@@ -8,8 +8,8 @@ using UnityEngine;
 
 public static class Host
 {
-	public const float Step = 1f / 32;
-	public const string Usage = "usage: click X Y | key Escape|space | touch ID X Y | lift ID | wait SECONDS | crash | target | rpm R | show";
+	const float Step = 1f / 32;
+	const string Usage = "usage: click X Y | key Escape|space | touch ID X Y | lift ID | wait SECONDS | crash | target | rpm R | show";
 	static readonly Dictionary<int, Vector2> fingers = new Dictionary<int, Vector2>();
 	static readonly HashSet<int> lifted = new HashSet<int>();
 	// Each input line's word and how many numbers or names follow it.

@@ -110,7 +110,7 @@ public class LevelTests : Play
 		Assert.True(Car.audio.isPlaying);
 		Do("wait 0.1");
 		Assert.False(Drew("pause-menu-frame"));
-		Do("click 730 40", "click 400 270", "click 400 360");
+		Do("click 730 40", "click 400 270");
 		Assert.Contains("Application.LoadLevel level1", Said());
 		Assert.Equal(1, Application.loadedLevel);
 	}
