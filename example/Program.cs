@@ -17,6 +17,7 @@ public static class Host
 	{
 		{ "click", 2 }, { "key", 1 }, { "touch", 3 }, { "lift", 1 }, { "wait", 1 }, { "crash", 0 }, { "target", 0 }, { "rpm", 1 }, { "show", 0 }
 	};
+	// Where each finger was in the last frame, to tell a new, moved or resting touch.
 	static Dictionary<int, Vector2> before = new Dictionary<int, Vector2>();
 	public static PlayerCar_Script22 car;
 
