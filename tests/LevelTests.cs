@@ -122,7 +122,7 @@ public class LevelTests : Play
 		Assert.Contains("Car AudioSource PlayOneShot sound/crashed", Said());
 		Do("wait 0.9");
 		Assert.False(Drew("failed-frame"));
-		Do("wait 0.2", "wait 0.5");
+		Do("wait 0.7");
 		Assert.True(Drew("failed-frame"));
 		Assert.Equal(1, Count("alladsCallings BroadcastMessage failadcall"));
 		Do("click 400 320");
