@@ -148,11 +148,12 @@ public class LevelsMenuScript : MonoBehaviour
         int height = (int)mrect.height;
         if (GUI.Button(mrect, string.Empty, lvltextur))
         {
-            if (btnEnable)
+            if (btnEnable && loadingbool)
             {
                 // A click on an unlocked level starts the delayed load, asks every receiver under the
                 // alladsCallings object to show an ad, and clears loadingbool so OnGUI covers the
-                // screen with loadingtex from then on; a click on a locked level does nothing.
+                // screen with loadingtex from then on; a click on a locked level, or once a level is
+                // starting, does nothing.
                 StartCoroutine_Auto(this.startLevel(level));
                 // DontRequireReceiver keeps the broadcast from logging an error when no child handles
                 // Menuadcall; the object itself must exist or Find returns null here.
@@ -167,36 +168,36 @@ public class LevelsMenuScript : MonoBehaviour
             // 30 to 49 two, 10 to 29 one, below 10 none.
             if (i >= 50)
             {
-                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(150), GetWidth(30), GetHeight(30)),
+                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(150), GetWidth(30), GetHeight(30)),
+                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(150), GetWidth(30), GetHeight(30)),
+                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
             }
 
             if (i >= 30 && i < 50)
             {
-                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(150), GetWidth(30), GetHeight(30)),
+                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(150), GetWidth(30), GetHeight(30)),
+                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(150), GetWidth(30), GetHeight(30)), StarTexture);
+                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
             }
 
             if (i >= 10 && i < 30)
             {
-                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(150), GetWidth(30), GetHeight(30)),
+                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(150), GetWidth(30), GetHeight(30)), StarTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(150), GetWidth(30), GetHeight(30)), StarTexture);
+                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
+                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
             }
 
             if (i < 10)
             {
-                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(150), GetWidth(30), GetHeight(30)), StarTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(150), GetWidth(30), GetHeight(30)), StarTexture);
-                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(150), GetWidth(30), GetHeight(30)), StarTexture);
+                GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
+                GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
+                GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
             }
         }
 

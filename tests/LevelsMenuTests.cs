@@ -13,6 +13,15 @@ public class LevelsMenuTests : Play
 		return GUI.drawn.Skip(at + 1).Take(3).Count(d => d.EndsWith(" on-stars"));
 	}
 
+	/// <summary>
+	/// The x, y, width and height of a drawn line's rectangle.
+	/// </summary>
+	static float[] RectOf(string drawn)
+	{
+		string rect = drawn.Substring(drawn.IndexOf('(') + 1, drawn.IndexOf(')') - drawn.IndexOf('(') - 1);
+		return rect.Split(',').Select(float.Parse).ToArray();
+	}
+
 	[Fact]
 	public void OpeningUnlocksLevelOneAndPlaysMusic()
 	{
@@ -35,6 +44,14 @@ public class LevelsMenuTests : Play
 		Assert.Equal(new[] { 3, 2, 1, 0 }, new[] { 1, 2, 3, 4 }.Select(LitStars));
 		Assert.Equal(6, GUI.drawn.Count(d => d.EndsWith(" LevelsMenu/locked")));
 		Assert.Equal(12, GUI.drawn.Count(d => d.EndsWith("-stars")));
+		// Each star lies within the level button drawn before it, clear of the other rows.
+		for (int at = 0; at < GUI.drawn.Count; at++)
+			if (GUI.drawn[at].EndsWith("-stars"))
+			{
+				float[] star = RectOf(GUI.drawn[at]), button = RectOf(GUI.drawn[GUI.drawn.FindLastIndex(at, d => d.StartsWith("button"))]);
+				Assert.True(star[0] >= button[0] && star[1] >= button[1] && star[0] + star[2] <= button[0] + button[2]
+					&& star[1] + star[3] <= button[1] + button[3], GUI.drawn[at]);
+			}
 	}
 
 	[Fact]
