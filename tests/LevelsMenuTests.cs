@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -19,7 +20,7 @@ public class LevelsMenuTests : Play
 	static float[] RectOf(string drawn)
 	{
 		string rect = drawn.Substring(drawn.IndexOf('(') + 1, drawn.IndexOf(')') - drawn.IndexOf('(') - 1);
-		return rect.Split(',').Select(float.Parse).ToArray();
+		return rect.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
 	}
 
 	[Fact]
@@ -48,7 +49,8 @@ public class LevelsMenuTests : Play
 		for (int at = 0; at < GUI.drawn.Count; at++)
 			if (GUI.drawn[at].EndsWith("-stars"))
 			{
-				float[] star = RectOf(GUI.drawn[at]), button = RectOf(GUI.drawn[GUI.drawn.FindLastIndex(at, d => d.StartsWith("button"))]);
+				float[] star = RectOf(GUI.drawn[at]);
+				float[] button = RectOf(GUI.drawn[GUI.drawn.FindLastIndex(at, d => d.StartsWith("button"))]);
 				Assert.True(star[0] >= button[0] && star[1] >= button[1] && star[0] + star[2] <= button[0] + button[2]
 					&& star[1] + star[3] <= button[1] + button[3], GUI.drawn[at]);
 			}
