@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -134,11 +133,11 @@ public class LevelsMenuScript : MonoBehaviour
     public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
     {
         // A level with no saved score reads as 0, so it shows three unlit stars.
-        var i = PlayerPrefs.GetInt(RuntimeServices.op_Addition("level", level));
+        var i = PlayerPrefs.GetInt("level" + level);
         bool btnEnable;
         // A missing LockedLevel key reads as 0, which counts as locked; Start sets level 1 to 1 so
         // the first level always shows as open.
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("LockedLevel", level)) == 0)
+        if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
             btnEnable = false;
         else
 

@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class PlayerCar_Script22 : MonoBehaviour
@@ -308,17 +305,9 @@ public class PlayerCar_Script22 : MonoBehaviour
 		}
 		int num = Input.touchCount;
 		// First pass over all trackers, before this frame's touches are applied.
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(trackers);
-		while (enumerator.MoveNext())
+		foreach (TouchTracker touchTracker in trackers)
 		{
-			object current = enumerator.Current;
-			if (!(current is TouchTracker))
-			{
-				current = RuntimeServices.Coerce(current, typeof(TouchTracker));
-			}
-			TouchTracker touchTracker = (TouchTracker)current;
 			touchTracker.Clean();
-			UnityRuntimeServices.Update(enumerator, touchTracker);
 		}
 		int touchIndex = 0;
 		Touch[] touches = Input.touches;
@@ -327,12 +316,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 		{
 			// A Hashtable returns null for an unknown key, and EndTracking stores null. Either way
 			// the finger starts a new tracker below.
-			object current2 = trackerLookup[touches[touchIndex].fingerId];
-			if (!(current2 is TouchTracker))
-			{
-				current2 = RuntimeServices.Coerce(current2, typeof(TouchTracker));
-			}
-			TouchTracker touchTracker2 = (TouchTracker)current2;
+			TouchTracker touchTracker2 = (TouchTracker)trackerLookup[touches[touchIndex].fingerId];
 			if (touchTracker2 != null)
 			{
 				touchTracker2.Update(touches[touchIndex]);
@@ -345,33 +329,17 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// Trackers to end are collected first and removed afterwards. Removing from trackers while
 		// enumerating it would invalidate the enumerator.
 		ArrayList arrayList = new ArrayList();
-		IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(trackers);
-		while (enumerator3.MoveNext())
+		foreach (TouchTracker touchTracker3 in trackers)
 		{
-			object current3 = enumerator3.Current;
-			if (!(current3 is TouchTracker))
-			{
-				current3 = RuntimeServices.Coerce(current3, typeof(TouchTracker));
-			}
-			TouchTracker touchTracker3 = (TouchTracker)current3;
 			// A tracker that is not dirty after this frame's touches have been applied is ended.
 			if (!touchTracker3.isDirty)
 			{
 				arrayList.Add(touchTracker3);
-				UnityRuntimeServices.Update(enumerator3, touchTracker3);
 			}
 		}
-		IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator(arrayList);
-		while (enumerator4.MoveNext())
+		foreach (TouchTracker tracker in arrayList)
 		{
-			object current4 = enumerator4.Current;
-			if (!(current4 is TouchTracker))
-			{
-				current4 = RuntimeServices.Coerce(current4, typeof(TouchTracker));
-			}
-			TouchTracker tracker = (TouchTracker)current4;
 			EndTracking(tracker);
-			UnityRuntimeServices.Update(enumerator4, tracker);
 		}
 		// Completion needs an exact match. A target count above totaltarget never completes the
 		// level.
@@ -479,7 +447,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 			timer = startTime;
 			((Component)((Component)this).transform).rigidbody.Sleep();
 		}
-		GUI.Box(new Rect((float)0.03 * (float)w, (float)0.028 * (float)h, (float)200, (float)40), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Target : ", target), "/"), totaltarget), labels);
+		GUI.Box(new Rect((float)0.03 * (float)w, (float)0.028 * (float)h, (float)200, (float)40), "Target : " + target + "/" + totaltarget, labels);
 		showgui();
 	}
 
@@ -560,7 +528,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 		}
 		else
 		{
-			GUI.Box(new Rect((float)0.47 * (float)w, (float)0.028 * (float)h, (float)0.2 * (float)w, (float)0.022 * (float)h), RuntimeServices.op_Addition("Time  ", TimerFormat.FormatTime(Etimer)), labels);
+			GUI.Box(new Rect((float)0.47 * (float)w, (float)0.028 * (float)h, (float)0.2 * (float)w, (float)0.022 * (float)h), "Time  " + TimerFormat.FormatTime(Etimer), labels);
 		}
 		// If both flags are set, neither the success branch nor the crash branch runs.
 		if (levelCompleted && !isCrashed)
@@ -570,7 +538,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 			((Component)this).audio.Stop();
 			// Unlocks the next build index. The key is "LockedLevel" followed by index+1, and it
 			// stores index+1. For example, level 3 writes "LockedLevel4" = 4.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("LockedLevel", Application.loadedLevel + 1), Application.loadedLevel + 1);
+			PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
 			PlayerPrefs.Save();
 			// OnGUI runs several times per frame. The flag makes the ad broadcast happen only once
 			// per scene load.
@@ -683,7 +651,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// Converts a value on a 480-high reference to screen pixels. For example, 150 on a
 		// 720-high screen gives 31.25 %, which is 225 pixels.
 		float num = value * (float)100 / 480;
-		return UnityBuiltins.parseInt(Screen.height * num / 100);
+		return (int)(Screen.height * num / 100);
 	}
 
 	public virtual int GetWidth(float value)
@@ -691,6 +659,6 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// Same conversion as GetHeight, against an 800-wide reference. For example, 100 on a
 		// 1600-wide screen gives 200.
 		float num = value * (float)100 / 800;
-		return UnityBuiltins.parseInt(Screen.width * num / 100);
+		return (int)(Screen.width * num / 100);
 	}
 }
