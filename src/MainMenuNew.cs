@@ -179,7 +179,7 @@ public class MainMenuNew : MonoBehaviour
 			}
 			// Both this button and the one below only close the dialog.
 			if(GUI.Button(new Rect ((Screen.width-Screen.width*.34f), 
-			                        Screen.height-(float)Screen.height*.34f, 
+			                        Screen.height-Screen.height*.34f, 
 			                        Screen.width*.2f,
 			                        (Screen.width*.2f)*121/452),texture9,string.Empty)){
 				removeadsSet=false;

@@ -206,7 +206,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 	public virtual void Start()
 	{
 		isDeathAds = true;
-		((Component)this).rigidbody.centerOfMass = new Vector3(0f, -1.5f, 0f);
+		rigidbody.centerOfMass = new Vector3(0f, -1.5f, 0f);
 		// The end and pause dialogs set timeScale to 0, and a reload does not reset it, so it is
 		// restored here.
 		Time.timeScale = 1f;
@@ -222,16 +222,16 @@ public class PlayerCar_Script22 : MonoBehaviour
 		isPaused = false;
 		levelCompleted = false;
 		isCrashed = false;
-		btnForwardRect = new Rect((float)0.91 * (float)w, (float)0.67 * (float)h, (float)0.08 * (float)w, (float)0.22 * (float)h);
-		btnBackwardRect = new Rect((float)0.75 * (float)w, (float)0.77 * (float)h, (float)0.11 * (float)w, (float)0.10 * (float)h);
-		LeftbuttonRect = new Rect((float)0.01 * (float)w, (float)0.71 * (float)h, (float)0.1 * (float)w, (float)0.1 * (float)w);
-		RightbuttonRect = new Rect((float)0.15 * (float)w, (float)0.71 * (float)h, (float)0.1 * (float)w, (float)0.1 * (float)w);
-		LifterupbuttonRect = new Rect((float)0.01 * (float)w, (float)0.30 * (float)h, (float)0.08 * (float)w, (float)0.10 * (float)h);
-		LifterdownbuttonRect = new Rect((float)0.01 * (float)w, (float)0.5 * (float)h, (float)0.08 * (float)w, (float)0.10 * (float)h);
-		pauseRect = new Rect((float)0.87 * (float)w, (float)0.01 * (float)h, (float)0.1 * (float)w, (float)0.1 * (float)w);
+		btnForwardRect = new Rect(0.91f * w, 0.67f * h, 0.08f * w, 0.22f * h);
+		btnBackwardRect = new Rect(0.75f * w, 0.77f * h, 0.11f * w, 0.10f * h);
+		LeftbuttonRect = new Rect(0.01f * w, 0.71f * h, 0.1f * w, 0.1f * w);
+		RightbuttonRect = new Rect(0.15f * w, 0.71f * h, 0.1f * w, 0.1f * w);
+		LifterupbuttonRect = new Rect(0.01f * w, 0.30f * h, 0.08f * w, 0.10f * h);
+		LifterdownbuttonRect = new Rect(0.01f * w, 0.5f * h, 0.08f * w, 0.10f * h);
+		pauseRect = new Rect(0.87f * w, 0.01f * h, 0.1f * w, 0.1f * w);
 		// Sizes are given in an 800×480 reference layout and scaled to the screen through GetWidth
 		// and GetHeight.
-		tglbtnParkingRect = new Rect((float)GetWidth(670), (float)GetHeight(150), (float)GetWidth(100), (float)GetHeight(180));
+		tglbtnParkingRect = new Rect(GetWidth(670), GetHeight(150), GetWidth(100), GetHeight(180));
 		controlstexture.normal.background = (Texture2D)Resources.Load("controlls/Lifter");
 		controlstexture.hover.background = (Texture2D)Resources.Load("controlls/Lifter-Hov");
 		controlstexture.active.background = (Texture2D)Resources.Load("controlls/Lifter-Hov");
@@ -274,10 +274,10 @@ public class PlayerCar_Script22 : MonoBehaviour
 		PausedButtonStyle.normal.background = (Texture2D)Resources.Load("pause-off");
 		PausedButtonStyle.hover.background = (Texture2D)Resources.Load("pause-off");
 		PausedButtonStyle.active.background = (Texture2D)Resources.Load("pause-off");
-		((Component)this).audio.clip = Idlesound;
-		GroupRect = new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), (float)350, (float)350);
-		((Component)this).audio.PlayOneShot(enginstartsound);
-		((Component)this).audio.PlayDelayed(2f);
+		audio.clip = Idlesound;
+		GroupRect = new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 350, 350);
+		audio.PlayOneShot(enginstartsound);
+		audio.PlayDelayed(2f);
 		GameObject.Find("alladsCallings").gameObject.BroadcastMessage("hidebannerads", SendMessageOptions.DontRequireReceiver);
 	}
 
@@ -285,23 +285,23 @@ public class PlayerCar_Script22 : MonoBehaviour
 	{
 		if (Input.GetKey("space"))
 		{
-			FrontLeftWheel.brakeTorque = (float)20;
-			FrontRightWheel.brakeTorque = (float)20;
+			FrontLeftWheel.brakeTorque = 20;
+			FrontRightWheel.brakeTorque = 20;
 		}
 		else
 		{
-			FrontLeftWheel.brakeTorque = (float)0;
-			FrontRightWheel.brakeTorque = (float)0;
+			FrontLeftWheel.brakeTorque = 0;
+			FrontRightWheel.brakeTorque = 0;
 		}
-		((Component)this).rigidbody.drag = ((Component)this).rigidbody.velocity.magnitude / 250;
+		rigidbody.drag = rigidbody.velocity.magnitude / 250;
 		// Engine RPM is the mean of the two front wheel RPMs times the current gear ratio. For
 		// example, wheels at 300 and 340 rpm with a ratio of 4 give 320 × 4 = 1280.
 		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
 		ShiftGears();
-		((Component)this).audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f;
-		if (!(((Component)this).audio.pitch <= 2f))
+		audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f;
+		if (audio.pitch > 2f)
 		{
-			((Component)this).audio.pitch = 2f;
+			audio.pitch = 2f;
 		}
 		int num = Input.touchCount;
 		// First pass over all trackers, before this frame's touches are applied.
@@ -409,10 +409,10 @@ public class PlayerCar_Script22 : MonoBehaviour
 		if (col.gameObject.tag == "crash")
 		{
 			MonoBehaviour.print("crasheddd");
-			((Component)this).audio.PlayOneShot(crashed_sound);
+			audio.PlayOneShot(crashed_sound);
 			// The crash state is set 1 second later, giving the crash sound time to play before
 			// the dialog stops audio.
-			Invoke("oncrashed", (float)1);
+			Invoke("oncrashed", 1);
 		}
 	}
 
@@ -425,14 +425,14 @@ public class PlayerCar_Script22 : MonoBehaviour
 	{
 		// Remaining seconds. startTime is refreshed only inside showgui, which runs later in this
 		// call, so the display uses the previous value. For example, 160 - 31 = 129.
-		Etimer = (int)(timeDuration - (double)startTime);
-		if (GUI.Button(new Rect((float)0.02 * (float)w, (float)0.44 * (float)h, (float)0.07 * (float)w, (float)0.13 * (float)h), string.Empty, controlstexture))
+		Etimer = (int)(timeDuration - startTime);
+		if (GUI.Button(new Rect(0.02f * w, 0.44f * h, 0.07f * w, 0.13f * h), string.Empty, controlstexture))
 		{
 			ISControlls = !ISControlls;
 			MonoBehaviour.print(ISControlls);
 		}
-		GUI.DrawTexture(new Rect((float)0.45 * (float)w, (float)0.001 * (float)h, (float)0.15 * (float)w, (float)0.10 * (float)h), timerbg);
-		GUI.DrawTexture(new Rect((float)0.01 * (float)w, (float)0.001 * (float)h, (float)0.15 * (float)w, (float)0.10 * (float)h), timerbg);
+		GUI.DrawTexture(new Rect(0.45f * w, 0.001f * h, 0.15f * w, 0.10f * h), timerbg);
+		GUI.DrawTexture(new Rect(0.01f * w, 0.001f * h, 0.15f * w, 0.10f * h), timerbg);
 		if (!ISControlls)
 		{
 			carcantrolGUI();
@@ -445,9 +445,9 @@ public class PlayerCar_Script22 : MonoBehaviour
 			MonoBehaviour.print("ads pausedddddddddddddddddddd");
 			// The current elapsed seconds are recorded when pause is pressed.
 			timer = startTime;
-			((Component)((Component)this).transform).rigidbody.Sleep();
+			transform.rigidbody.Sleep();
 		}
-		GUI.Box(new Rect((float)0.03 * (float)w, (float)0.028 * (float)h, (float)200, (float)40), "Target : " + target + "/" + totaltarget, labels);
+		GUI.Box(new Rect(0.03f * w, 0.028f * h, 200, 40), "Target : " + target + "/" + totaltarget, labels);
 		showgui();
 	}
 
@@ -528,14 +528,14 @@ public class PlayerCar_Script22 : MonoBehaviour
 		}
 		else
 		{
-			GUI.Box(new Rect((float)0.47 * (float)w, (float)0.028 * (float)h, (float)0.2 * (float)w, (float)0.022 * (float)h), "Time  " + TimerFormat.FormatTime(Etimer), labels);
+			GUI.Box(new Rect(0.47f * w, 0.028f * h, 0.2f * w, 0.022f * h), "Time  " + TimerFormat.FormatTime(Etimer), labels);
 		}
 		// If both flags are set, neither the success branch nor the crash branch runs.
 		if (levelCompleted && !isCrashed)
 		{
-			((Component)((Component)this).transform).rigidbody.Sleep();
-			Time.timeScale = (float)0;
-			((Component)this).audio.Stop();
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			audio.Stop();
 			// Unlocks the next build index. The key is "LockedLevel" followed by index+1, and it
 			// stores index+1. For example, level 3 writes "LockedLevel4" = 4.
 			PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
@@ -552,9 +552,9 @@ public class PlayerCar_Script22 : MonoBehaviour
 		}
 		if (!levelCompleted && isCrashed)
 		{
-			((Component)((Component)this).transform).rigidbody.Sleep();
-			Time.timeScale = (float)0;
-			((Component)this).audio.Stop();
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			audio.Stop();
 			if (isDeathAds)
 			{
 				GameObject.Find("alladsCallings").gameObject.BroadcastMessage("failadcall", SendMessageOptions.DontRequireReceiver);
@@ -566,9 +566,9 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// The pause dialog shows only while the level has neither ended nor crashed.
 		if (isPaused && !levelCompleted && !isCrashed)
 		{
-			((Component)((Component)this).transform).rigidbody.Sleep();
-			Time.timeScale = (float)0;
-			((Component)this).audio.Stop();
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			audio.Stop();
 			if (isheyzapAds)
 			{
 				isheyzapAds = false;
@@ -581,8 +581,8 @@ public class PlayerCar_Script22 : MonoBehaviour
 	{
 		if (dialog == eDialogs.Success)
 		{
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)(Screen.width * 1), (float)(Screen.height * 1)), TitleTexture);
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.68f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), TitleTexture);
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.68f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("main manu");
 			}
@@ -599,47 +599,47 @@ public class PlayerCar_Script22 : MonoBehaviour
 		}
 		else if (dialog == eDialogs.Crashed)
 		{
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)(Screen.width * 1), (float)(Screen.height * 1)), levelfailedtxture);
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.35f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), levelfailedtxture);
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.35f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 				GameObject.Find("alladsCallings").gameObject.BroadcastMessage("hidebannerads", SendMessageOptions.DontRequireReceiver);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.60f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.60f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("main manu");
 			}
 		}
 		else if (dialog == eDialogs.TimeOver)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), (float)280, (float)200), levelfailedtxture);
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.35f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(Screen.width / 2 - 380, Screen.height / 2 - 230, 280, 200), levelfailedtxture);
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.35f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 				GameObject.Find("alladsCallings").gameObject.BroadcastMessage("hidebannerads", SendMessageOptions.DontRequireReceiver);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.60f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.60f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("main manu");
 			}
 		}
 		else if (dialog == eDialogs.Paused)
 		{
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)(Screen.width * 1), (float)(Screen.height * 1)), LevelPausedTexture);
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.3f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, ResumeButtonStyle))
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), LevelPausedTexture);
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.3f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, ResumeButtonStyle))
 			{
 				isPaused = false;
 				// Resuming restores normal time and restarts the idle audio stopped by showgui.
-				Time.timeScale = (float)1;
-				((Component)this).audio.Play();
+				Time.timeScale = 1;
+				audio.Play();
 				GameObject.Find("alladsCallings").gameObject.BroadcastMessage("hidebannerads", SendMessageOptions.DontRequireReceiver);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.49f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, RestartButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.49f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 				GameObject.Find("alladsCallings").gameObject.BroadcastMessage("hidebannerads", SendMessageOptions.DontRequireReceiver);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.68f, (float)Screen.width * 0.5f, (float)Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.68f, Screen.width * 0.5f, Screen.height * 0.15f), string.Empty, LevelsButtonStyle))
 			{
 				Application.LoadLevel("main manu");
 			}
@@ -650,7 +650,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 	{
 		// Converts a value on a 480-high reference to screen pixels. For example, 150 on a
 		// 720-high screen gives 31.25 %, which is 225 pixels.
-		float num = value * (float)100 / 480;
+		float num = value * 100 / 480;
 		return (int)(Screen.height * num / 100);
 	}
 
@@ -658,7 +658,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 	{
 		// Same conversion as GetHeight, against an 800-wide reference. For example, 100 on a
 		// 1600-wide screen gives 200.
-		float num = value * (float)100 / 800;
+		float num = value * 100 / 800;
 		return (int)(Screen.width * num / 100);
 	}
 }
