@@ -140,11 +140,8 @@ public class LevelsMenuScript : MonoBehaviour
         if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
             btnEnable = false;
         else
-
             btnEnable = true;
         var mrect = new Rect(x, y, w, h);
-        int width = (int)mrect.width;
-        int height = (int)mrect.height;
         if (GUI.Button(mrect, string.Empty, lvltextur))
         {
             if (btnEnable && loadingbool)

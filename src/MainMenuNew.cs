@@ -159,14 +159,13 @@ public class MainMenuNew : MonoBehaviour
 	/// separately, so it draws even during loading if removeadsSet is set.
 	/// </summary>
 	public virtual void  OnGUI (){
-		bool h=true;
 		if(!startbg){
 			if(showAbout)
 				showAboutWindow();
 			else if(!removeadsSet)
 				showGUI();
 		}
-		if(removeadsSet==h){
+		if(removeadsSet){
 			// Dialog is 80% of screen width, centred, with height kept at the 755:432 image ratio.
 			GUI.DrawTexture(new Rect((Screen.width-Screen.width*.8f)/2
 			                         ,(Screen.height-(Screen.width*.8f)*432/755) /2, 

@@ -303,7 +303,6 @@ public class PlayerCar_Script22 : MonoBehaviour
 		{
 			audio.pitch = 2f;
 		}
-		int num = Input.touchCount;
 		// First pass over all trackers, before this frame's touches are applied.
 		foreach (TouchTracker touchTracker in trackers)
 		{
