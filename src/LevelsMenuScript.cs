@@ -130,10 +130,10 @@ public class LevelsMenuScript : MonoBehaviour
         }
     }
 
-    public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
+    public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle levelStyle)
     {
         // A level with no saved score reads as 0, so it shows three unlit stars.
-        var i = PlayerPrefs.GetInt("level" + level);
+        var score = PlayerPrefs.GetInt("level" + level);
         bool btnEnable;
         // A missing LockedLevel key reads as 0, which counts as locked; Start sets level 1 to 1 so
         // the first level always shows as open.
@@ -142,7 +142,7 @@ public class LevelsMenuScript : MonoBehaviour
         else
             btnEnable = true;
         var mrect = new Rect(x, y, w, h);
-        if (GUI.Button(mrect, string.Empty, lvltextur))
+        if (GUI.Button(mrect, string.Empty, levelStyle))
         {
             if (btnEnable && loadingbool)
             {
@@ -162,7 +162,7 @@ public class LevelsMenuScript : MonoBehaviour
         {
             // Star bands follow the saved score for the level: 50 or more gives three lit stars,
             // 30 to 49 two, 10 to 29 one, below 10 none.
-            if (i >= 50)
+            if (score >= 50)
             {
                 GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
@@ -172,7 +172,7 @@ public class LevelsMenuScript : MonoBehaviour
                     StarActiveTexture);
             }
 
-            if (i >= 30 && i < 50)
+            if (score >= 30 && score < 50)
             {
                 GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
@@ -181,7 +181,7 @@ public class LevelsMenuScript : MonoBehaviour
                 GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
             }
 
-            if (i >= 10 && i < 30)
+            if (score >= 10 && score < 30)
             {
                 GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)),
                     StarActiveTexture);
@@ -189,7 +189,7 @@ public class LevelsMenuScript : MonoBehaviour
                 GUI.DrawTexture(new Rect(x + GetWidth(63), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
             }
 
-            if (i < 10)
+            if (score < 10)
             {
                 GUI.DrawTexture(new Rect(x + GetWidth(3), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
                 GUI.DrawTexture(new Rect(x + GetWidth(33), y + GetHeight(30), GetWidth(30), GetHeight(30)), StarTexture);
@@ -257,16 +257,16 @@ public class LevelsMenuScript : MonoBehaviour
         // Integer math scales a value on the 480-high design layout to the screen in whole percent
         // steps: on a 720-pixel screen, GetHeight(90) gives 90*100/480 = 18, then 720*18/100 =
         // 129.
-        int h1 = value * 100 / 480;
-        return Screen.height * h1 / 100;
+        int percent = value * 100 / 480;
+        return Screen.height * percent / 100;
     }
 
     public virtual int GetWidth(float value)
     {
         // Float math scales a value on the 800-wide design layout to the screen: on a 1280-pixel
         // screen, GetWidth(100) gives 12.5 percent, which is 160 pixels.
-        float w1 = value * 100 / 800;
-        return (int)(Screen.width * w1 / 100);
+        float percent = value * 100 / 800;
+        return (int)(Screen.width * percent / 100);
     }
 
     /// <summary>

@@ -315,28 +315,28 @@ public class PlayerCar_Script22 : MonoBehaviour
 		{
 			// A Hashtable returns null for an unknown key, and EndTracking stores null. Either way
 			// the finger starts a new tracker below.
-			TouchTracker touchTracker2 = (TouchTracker)trackerLookup[touches[touchIndex].fingerId];
-			if (touchTracker2 != null)
+			TouchTracker touchTracker = (TouchTracker)trackerLookup[touches[touchIndex].fingerId];
+			if (touchTracker != null)
 			{
-				touchTracker2.Update(touches[touchIndex]);
+				touchTracker.Update(touches[touchIndex]);
 			}
 			else
 			{
-				touchTracker2 = BeginTracking(touches[touchIndex]);
+				touchTracker = BeginTracking(touches[touchIndex]);
 			}
 		}
 		// Trackers to end are collected first and removed afterwards. Removing from trackers while
 		// enumerating it would invalidate the enumerator.
-		ArrayList arrayList = new ArrayList();
-		foreach (TouchTracker touchTracker3 in trackers)
+		ArrayList trackersToEnd = new ArrayList();
+		foreach (TouchTracker touchTracker in trackers)
 		{
 			// A tracker that is not dirty after this frame's touches have been applied is ended.
-			if (!touchTracker3.isDirty)
+			if (!touchTracker.isDirty)
 			{
-				arrayList.Add(touchTracker3);
+				trackersToEnd.Add(touchTracker);
 			}
 		}
-		foreach (TouchTracker tracker in arrayList)
+		foreach (TouchTracker tracker in trackersToEnd)
 		{
 			EndTracking(tracker);
 		}
@@ -368,38 +368,38 @@ public class PlayerCar_Script22 : MonoBehaviour
 	/// </summary>
 	public virtual void ShiftGears()
 	{
-		int num;
+		int gear;
 		if (EngineRPM >= MaxEngineRPM)
 		{
-			num = CurrentGear;
+			gear = CurrentGear;
 			// Upshift scans from index 0, so it takes the first ratio that brings RPM under the
 			// maximum. This assumes GearRatio is ordered from the highest ratio to the lowest.
 			for (int i = 0; i < GearRatio.Length; i++)
 			{
 				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
-					num = i;
+					gear = i;
 					break;
 				}
 			}
-			CurrentGear = num;
+			CurrentGear = gear;
 		}
 		// This runs after the upshift block, so a gear chosen there can be changed again in the
 		// same call.
 		if (EngineRPM <= MinEngineRPM)
 		{
-			num = CurrentGear;
+			gear = CurrentGear;
 			// Downshift scans from the last index backwards and takes the first ratio that lifts
 			// RPM above the minimum.
-			for (int num2 = GearRatio.Length - 1; num2 >= 0; num2--)
+			for (int i = GearRatio.Length - 1; i >= 0; i--)
 			{
-				if (FrontLeftWheel.rpm * GearRatio[num2] > MinEngineRPM)
+				if (FrontLeftWheel.rpm * GearRatio[i] > MinEngineRPM)
 				{
-					num = num2;
+					gear = i;
 					break;
 				}
 			}
-			CurrentGear = num;
+			CurrentGear = gear;
 		}
 	}
 
@@ -649,15 +649,15 @@ public class PlayerCar_Script22 : MonoBehaviour
 	{
 		// Converts a value on a 480-high reference to screen pixels. For example, 150 on a
 		// 720-high screen gives 31.25 %, which is 225 pixels.
-		float num = value * 100 / 480;
-		return (int)(Screen.height * num / 100);
+		float percent = value * 100 / 480;
+		return (int)(Screen.height * percent / 100);
 	}
 
 	public virtual int GetWidth(float value)
 	{
 		// Same conversion as GetHeight, against an 800-wide reference. For example, 100 on a
 		// 1600-wide screen gives 200.
-		float num = value * 100 / 800;
-		return (int)(Screen.width * num / 100);
+		float percent = value * 100 / 800;
+		return (int)(Screen.width * percent / 100);
 	}
 }
