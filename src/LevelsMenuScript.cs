@@ -150,7 +150,7 @@ public class LevelsMenuScript : MonoBehaviour
                 // alladsCallings object to show an ad, and clears loadingbool so OnGUI covers the
                 // screen with loadingtex from then on; a click on a locked level, or once a level is
                 // starting, does nothing.
-                StartCoroutine_Auto(this.startLevel(level));
+                StartCoroutine(this.startLevel(level));
                 // DontRequireReceiver keeps the broadcast from logging an error when no child handles
                 // Menuadcall; the object itself must exist or Find returns null here.
                 GameObject.Find("alladsCallings").gameObject.BroadcastMessage("Menuadcall", SendMessageOptions.DontRequireReceiver);

@@ -411,7 +411,7 @@ namespace UnityEngine
 			pending.Add(new Pending { method = methodName, due = Time.time + time, frame = Time.frameCount });
 		}
 
-		public void StartCoroutine_Auto(IEnumerator routine)
+		public void StartCoroutine(IEnumerator routine)
 		{
 			Resume(routine);
 		}
