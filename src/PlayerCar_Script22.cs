@@ -444,7 +444,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 			MonoBehaviour.print("ads pausedddddddddddddddddddd");
 			// The current elapsed seconds are recorded when pause is pressed.
 			timer = startTime;
-			transform.rigidbody.Sleep();
+			rigidbody.Sleep();
 		}
 		GUI.Box(new Rect(0.03f * w, 0.028f * h, 200, 40), "Target : " + target + "/" + totaltarget, labels);
 		showgui();
@@ -532,7 +532,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// If both flags are set, neither the success branch nor the crash branch runs.
 		if (levelCompleted && !isCrashed)
 		{
-			transform.rigidbody.Sleep();
+			rigidbody.Sleep();
 			Time.timeScale = 0;
 			audio.Stop();
 			// Unlocks the next build index. The key is "LockedLevel" followed by index+1, and it
@@ -551,7 +551,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 		}
 		if (!levelCompleted && isCrashed)
 		{
-			transform.rigidbody.Sleep();
+			rigidbody.Sleep();
 			Time.timeScale = 0;
 			audio.Stop();
 			if (isDeathAds)
@@ -565,7 +565,7 @@ public class PlayerCar_Script22 : MonoBehaviour
 		// The pause dialog shows only while the level has neither ended nor crashed.
 		if (isPaused && !levelCompleted && !isCrashed)
 		{
-			transform.rigidbody.Sleep();
+			rigidbody.Sleep();
 			Time.timeScale = 0;
 			audio.Stop();
 			if (isheyzapAds)
