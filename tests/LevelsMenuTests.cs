@@ -19,7 +19,8 @@ public class LevelsMenuTests : Play
 	/// </summary>
 	static float[] RectOf(string drawn)
 	{
-		string rect = drawn.Substring(drawn.IndexOf('(') + 1, drawn.IndexOf(')') - drawn.IndexOf('(') - 1);
+		int open = drawn.IndexOf('(');
+		string rect = drawn.Substring(open + 1, drawn.IndexOf(')') - open - 1);
 		return rect.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
 	}
 
